@@ -20,6 +20,15 @@ public abstract class World
         }
     }
 
+    // an object that physics contacts reach
+    protected static GameObject Thing(string name, string tag = "Untagged")
+    {
+        GameObject obj = Scenes.Make(name);
+        obj.tag = tag;
+        obj.AddComponent<Collider>();
+        return obj;
+    }
+
     protected static void AssertNear(Vector3 expected, Vector3 actual)
     {
         Assert.True(Math.Abs(expected.x - actual.x) + Math.Abs(expected.y - actual.y) + Math.Abs(expected.z - actual.z) < 1e-3, $"expected {expected}, got {actual}");
