@@ -313,4 +313,289 @@ public class PuzzleTests : World
         Run(1);
         Assert.InRange(crusher.transform.position.y, 0.9f, 1.1f);
     }
+
+    // job 17
+    [Fact]
+    public void MirrorFiresFireballsThatBurstAndSevenFiresSinkThePlatform()
+    {
+        GameObject ball = Thing("fireball");
+        ball.AddComponent<Rigidbody>();
+        zFocExplode prefab = ball.AddComponent<zFocExplode>();
+        prefab.focParticle = Make("particle", ball.transform);
+        prefab.impact = ball.AddComponent<AudioSource>();
+        prefab.speed = 0.1f;
+        ball.SetActive(false);
+        zOglinda mirror = Make<zOglinda>("mirror");
+        mirror.foc = ball;
+        mirror.focStart = Make("muzzle").transform;
+        mirror.focStart.rotation = Quaternion.Euler(0, 90, 0);
+        mirror.nonstop = true;
+        Run(1.5f);
+        zFocExplode shot = GameObject.Find("fireball(Clone)").GetComponent<zFocExplode>();
+        Assert.InRange(shot.transform.position.x, 2, 3);
+        Run(1);
+        Assert.Equal(2, Copies("fireball"));
+
+        Contact("OnCollisionEnter", shot.gameObject, Thing("otherMirror", "oglinda"));
+        Assert.True(shot.GetComponent<Collider>().enabled);
+        Contact("OnCollisionEnter", shot.gameObject, Thing("wall"));
+        Assert.True(shot.impact.isPlaying && shot.GetComponent<Rigidbody>().isKinematic && !shot.GetComponent<Collider>().enabled);
+        Run(0.3f);
+        Assert.True(shot.focParticle.transform.localScale.x > 1.5f);
+        Run(0.3f);
+        Assert.False(shot.gameObject);
+
+        zFocExplode pushed = Thing("pushedFireball").AddComponent<zFocExplode>();
+        Rigidbody body = pushed.gameObject.AddComponent<Rigidbody>();
+        pushed.withPhisic = true;
+        pushed.force = 10;
+        Run(1);
+        Assert.InRange(body.velocity.z, 4.8f, 5.4f);
+        Run(0.5f);
+        Assert.InRange(body.velocity.z, 4.8f, 5.4f);
+
+        zTriggerFire trap = Make<zTriggerFire>("fireTrap");
+        trap.platf = Make("sinkingPlatform");
+        trap.trapSound = Make<AudioSource>("trapSound");
+        trap.directie = new Vector3(0, -2, 0);
+        trap.speed = 1;
+        GameObject[] fires = new GameObject[7];
+        for (int n = 0; n < 7; n++)
+        {
+            fires[n] = Make("fire" + n);
+            fires[n].transform.position = new Vector3(n, n < 6 ? 0 : -1, 0);
+            typeof(zTriggerFire).GetField("fire" + (n + 1)).SetValue(trap, fires[n]);
+        }
+        Run(1);
+        AssertNear(Vector3.zero, trap.platf.transform.position);
+        fires[6].transform.position = new Vector3(6, 0, 0);
+        Run(1);
+        Assert.True(trap.platf.transform.position.y < -0.9f && trap.trapSound.isPlaying);
+        Run(1.5f);
+        AssertNear(new Vector3(0, -2, 0), trap.platf.transform.position);
+        Assert.False(trap.trapSound.isPlaying);
+    }
+
+    // job 18
+    [Fact]
+    public void BossMummyShootsUntilItsBackIsHit()
+    {
+        GameObject player = Thing("Player", "player");
+        player.transform.position = new Vector3(100, 0, 0);
+        GameObject fire = Make("bossFire");
+        fire.SetActive(false);
+        zEndMummy boss = Make<zEndMummy>("boss");
+        boss.transform.position = new Vector3(90, 0, 0);
+        boss.player = player.transform;
+        boss.focStart = Make("mouth", boss.transform).transform;
+        boss.foc = fire;
+        boss.anim = boss.gameObject.AddComponent<Animator>();
+        boss.audioAttack = Make<AudioSource>("attackSound");
+        boss.audioDeath = Make<AudioSource>("bossDeathSound");
+        boss.idleRoar = Make<AudioSource>("roar");
+        zSpate back = Thing("back").AddComponent<zSpate>();
+        Run(2);
+        Assert.Equal(0, Copies("bossFire"));
+
+        player.transform.position = new Vector3(80, 0, 0);
+        Run(1.5f);
+        AssertNear(new Vector3(-1, 0, 0), boss.transform.forward);
+        Assert.Equal(1, Copies("bossFire"));
+
+        Contact("OnTriggerEnter", back.gameObject, Thing("stone", "stone"));
+        Assert.False(zSpate.mummyDead);
+        Contact("OnTriggerEnter", back.gameObject, Thing("trap", "capcana"));
+        Assert.False(back.GetComponent<Collider>().enabled);
+        Run(2);
+        Assert.True(boss.gameObject.activeSelf && !boss.activat && boss.audioDeath.isPlaying && boss.anim.triggers.Contains("isDead"));
+        Run(3);
+        Assert.Equal(0, Copies("bossFire"));
+        Assert.False(boss.gameObject.activeSelf);
+    }
+
+    // job 19; the check: another tag is ignored
+    [Fact]
+    public void MummiesPatrolChaseDieAndRespawnOnce()
+    {
+        GameObject player = Thing("Player", "player");
+        player.transform.position = new Vector3(0, 0, 10);
+        GameObject stone = Thing("stone", "stone");
+        GameObject trap = Thing("trap", "capcana");
+        zMummy mummy = Thing("mummy").AddComponent<zMummy>();
+        mummy.gameObject.AddComponent<Rigidbody>();
+        mummy.player = player;
+        mummy.speed = 2;
+        mummy.speedAttack = 4;
+        mummy.directie = new Vector3(4, 0, 0);
+        mummy.time = 1;
+        mummy.anim = mummy.gameObject.AddComponent<Animator>();
+        mummy.audioAttack = Make<AudioSource>("attack");
+        mummy.audioDeath = Make<AudioSource>("death");
+        mummy.audioMers = Make<AudioSource>("steps");
+        zTriggerAttack zone = Thing("attackZone").AddComponent<zTriggerAttack>();
+        zMummySenzor walker = Thing("walker").AddComponent<zMummySenzor>();
+        walker.anim = walker.gameObject.AddComponent<Animator>();
+        walker.audioMers = Make<AudioSource>("walkerSteps");
+        walker.audioDeath = Make<AudioSource>("walkerDeath");
+        walker.speed = 2;
+        walker.canDie = true;
+        GameObject respawner = Thing("respawner");
+        respawner.AddComponent<zMummyDedResp>().mummye = respawner;
+        respawner.transform.position = new Vector3(5, 0, 0);
+        Run(1);
+        Assert.InRange(mummy.transform.position.x, 1.9f, 2.1f);
+        Assert.InRange(walker.transform.position.x, -2, -1.9f);
+
+        Contact("OnTriggerEnter", zone.gameObject, stone);
+        Assert.False(zTriggerAttack.attack);
+        Contact("OnTriggerEnter", zone.gameObject, player);
+        Run(1);
+        Assert.InRange(mummy.transform.position.z, 3.5f, 4);
+        Contact("OnTriggerExit", zone.gameObject, player);
+
+        Contact("OnCollisionEnter", walker.gameObject, Thing("gate", "gate"));
+        Vector3 atGate = walker.transform.position;
+        Run(1);
+        AssertNear(atGate, walker.transform.position);
+        AssertNear(new Vector3(1, 0, 0), walker.transform.forward);
+        Run(1.5f);
+        Assert.True(walker.transform.position.x > atGate.x + 0.5f);
+
+        respawner.transform.position = new Vector3(8, 0, 0);
+        foreach (GameObject other in new[] { stone, trap })
+        {
+            Contact("OnTriggerEnter", mummy.gameObject, other);
+            Contact("OnTriggerEnter", walker.gameObject, other);
+            Contact("OnTriggerEnter", respawner, other);
+        }
+        Run(0.3f);
+        Assert.True(walker.dead && walker.audioDeath.isPlaying && walker.anim.triggers.Contains("isDead"));
+        Assert.False(mummy.dead);
+        Contact("OnTriggerEnter", respawner, trap);
+        Run(0.2f);
+        Assert.True(mummy.dead && mummy.audioDeath.isPlaying);
+        AssertNear(new Vector3(5, 0, 0), GameObject.Find("respawner(Clone)").transform.position);
+        Run(2);
+        Assert.False(mummy.GetComponent<Collider>().enabled);
+        Assert.False(respawner);
+        Assert.Equal(1, Copies("respawner"));
+    }
+
+    // job 20
+    [Fact]
+    public void TapShowsWaterWhichScrollsAndStopsBodies()
+    {
+        zRobinet tap = Thing("tap").AddComponent<zRobinet>();
+        tap.apa = Make("tapWater");
+        zWaterFalling fall = Make<zWaterFalling>("waterfall");
+        fall.apa = new Material();
+        zIsKinetic log = Thing("log").AddComponent<zIsKinetic>();
+        Rigidbody body = log.gameObject.AddComponent<Rigidbody>();
+        Run(0.2f);
+        Assert.False(tap.apa.activeSelf);
+        Assert.Equal(10f / 150, fall.apa.GetTextureOffset("_MainTex").y, 5);
+
+        Contact("OnTriggerEnter", tap.gameObject, Thing("player", "player"));
+        Assert.True(tap.apa.activeSelf);
+        Contact("OnCollisionEnter", log.gameObject, Thing("stone", "stone"));
+        Run(frame);
+        Assert.False(body.isKinematic);
+        Contact("OnCollisionEnter", log.gameObject, Thing("water", "water"));
+        Run(frame);
+        Assert.True(body.isKinematic);
+    }
+
+    // job 21
+    [Fact]
+    public void PropsTurnSoundAndVanish()
+    {
+        zItemRotate world = Make<zItemRotate>("worldTurner");
+        zRotationLocal local = Make<zRotationLocal>("localTurner");
+        foreach (MonoBehaviour turner in new MonoBehaviour[] { world, local })
+        {
+            turner.transform.rotation = Quaternion.Euler(90, 0, 0);
+        }
+        world.rotatiile = local.rotatiile = Vector3.up;
+        world.speed = local.speed = 0.9f;
+        TEST orbit = Make<TEST>("orbit");
+        orbit.transform.position = new Vector3(1, 0, 0);
+        zBoxSound box = Thing("box", "box").AddComponent<zBoxSound>();
+        box.objSound = Make<AudioSource>("boxSound");
+        zDestroy hider = Thing("hider").AddComponent<zDestroy>();
+        hider.obj = Make("wall");
+        Run(1);
+        AssertNear(new Vector3(0, -1, 0), world.transform.forward);
+        AssertNear(new Vector3(1, 0, 0), local.transform.forward);
+        Assert.False(box.objSound.isPlaying);
+
+        Rigidbody pushed = box.gameObject.AddComponent<Rigidbody>();
+        pushed.velocity = Vector3.forward;
+        Run(0.1f);
+        Assert.True(box.objSound.isPlaying);
+        pushed.velocity = Vector3.zero;
+        Run(0.1f);
+        Assert.False(box.objSound.isPlaying);
+        Contact("OnTriggerEnter", box.gameObject, Thing("deadGround", "deadGround"));
+        Run(3.3f);
+        Assert.False(box.gameObject);
+        AssertNear(new Vector3(0, 0, -1), orbit.transform.position);
+
+        Contact("OnCollisionEnter", hider.gameObject, Thing("stone", "stone"));
+        Assert.False(hider.obj.activeSelf);
+    }
+
+    // job 22
+    [Fact]
+    public void TriggerEffectsAnswerThePlayer()
+    {
+        PlayerPrefs.SetInt("scene", 1);
+        Level level = Level1();
+        GameObject player = level.player.gameObject;
+        GameObject stone = Thing("stone", "stone");
+        zBlackTrigger black = Thing("blackTrigger").AddComponent<zBlackTrigger>();
+        black.blackFadeMaterial = new Material();
+        zTriggerSound sound = Thing("soundTrigger").AddComponent<zTriggerSound>();
+        zTriggerSound finalSound = Thing("finalSoundTrigger").AddComponent<zTriggerSound>();
+        finalSound.final = true;
+        zTriggerTutorial tutorial = Thing("tutorialTrigger").AddComponent<zTriggerTutorial>();
+        tutorial.tutorial = Make("tutorialPanel");
+        zSceneOnceFinal once = Thing("onceTrigger").AddComponent<zSceneOnceFinal>();
+        once.scena = Make("finalScene");
+        foreach (zTriggerSound trigger in new[] { sound, finalSound })
+        {
+            trigger.gameObject.AddComponent<AudioSource>();
+        }
+        Run(0.5f);
+        Assert.False(tutorial.tutorial.activeSelf);
+        Assert.True(once.scena.activeSelf);
+
+        foreach (MonoBehaviour trigger in new MonoBehaviour[] { black, sound, finalSound })
+        {
+            Contact("OnTriggerEnter", trigger.gameObject, stone);
+            Assert.False(trigger.GetComponent<AudioSource>()?.isPlaying ?? black.fade);
+            Contact("OnTriggerEnter", trigger.gameObject, player);
+            Contact("OnTriggerExit", trigger.gameObject, player);
+        }
+        Assert.False(sound.GetComponent<AudioSource>().isPlaying || sound.GetComponent<Collider>().enabled);
+        Assert.True(finalSound.GetComponent<AudioSource>().isPlaying);
+        Run(0.5f);
+        Assert.InRange(black.blackFadeMaterial.color.a, 0.45f, 0.55f);
+
+        Contact("OnTriggerStay", tutorial.gameObject, player);
+        Assert.True(tutorial.tutorial.activeSelf);
+        level.menu.Pause();
+        Run(frame);
+        Assert.False(tutorial.tutorial.activeSelf);
+        level.menu.Resume();
+        Contact("OnTriggerStay", tutorial.gameObject, player);
+        Contact("OnTriggerExit", tutorial.gameObject, player);
+        Assert.False(tutorial.tutorial.activeSelf || tutorial.GetComponent<Collider>().enabled);
+
+        Contact("OnTriggerEnter", once.gameObject, player);
+        Assert.False(once.gameObject.activeSelf);
+        zSceneOnceFinal again = Thing("onceTriggerAgain").AddComponent<zSceneOnceFinal>();
+        again.scena = Make("finalSceneAgain");
+        Run(frame);
+        Assert.False(again.scena.activeSelf);
+    }
 }
