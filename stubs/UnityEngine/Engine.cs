@@ -41,6 +41,7 @@ namespace UnityEngine
             Input.Reset();
             AudioListener.volume = 1;
             Application.quitRequested = false;
+            SceneManager.pending = null;
             SceneManager.loadedScene = null;
         }
 
