@@ -53,7 +53,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Input.NextFrame();
 
-            foreach (MonoBehaviour behaviour in Live())
+            foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
             {
                 if (!behaviour.awoken && behaviour.gameObject.activeInHierarchy)
                 {
@@ -61,7 +61,7 @@ namespace UnityEngine
                     behaviour.Call("Awake");
                 }
             }
-            foreach (MonoBehaviour behaviour in Live())
+            foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
             {
                 if (!behaviour.started && behaviour.awoken && Runs(behaviour))
                 {
@@ -71,7 +71,7 @@ namespace UnityEngine
             }
 
             Run("FixedUpdate");
-            foreach (Rigidbody body in objects.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components.OfType<Rigidbody>()).ToList())
+            foreach (Rigidbody body in Live<Rigidbody>())
             {
                 if (!body.isKinematic)
                 {
@@ -137,9 +137,10 @@ namespace UnityEngine
             routines.RemoveAll(match);
         }
 
-        static List<MonoBehaviour> Live()
+        // the parts of that kind on active objects
+        static List<T> Live<T>()
         {
-            return objects.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList();
+            return objects.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components.OfType<T>()).ToList();
         }
 
         static bool Runs(MonoBehaviour behaviour)
@@ -149,7 +150,7 @@ namespace UnityEngine
 
         static void Run(string message)
         {
-            foreach (MonoBehaviour behaviour in Live())
+            foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
             {
                 if (behaviour.started && Runs(behaviour))
                 {
