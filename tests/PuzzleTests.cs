@@ -429,6 +429,7 @@ public class PuzzleTests : World
         mummy.directie = new Vector3(4, 0, 0);
         mummy.time = 1;
         mummy.anim = mummy.gameObject.AddComponent<Animator>();
+        mummy.gameObject.AddComponent<zMummyDedResp>().mummye = mummy.gameObject;
         mummy.audioAttack = Make<AudioSource>("attack");
         mummy.audioDeath = Make<AudioSource>("death");
         mummy.audioMers = Make<AudioSource>("steps");
@@ -473,7 +474,8 @@ public class PuzzleTests : World
         Assert.False(mummy.dead);
         Contact("OnTriggerEnter", respawner, trap);
         Run(0.2f);
-        Assert.True(mummy.dead && mummy.audioDeath.isPlaying);
+        Assert.True(mummy.dead && mummy.audioDeath.isPlaying && mummy.anim.triggers.Contains("isDead"));
+        Assert.False(GameObject.Find("mummy(Clone)").GetComponent<Animator>().triggers.Contains("isDead"));
         AssertNear(new Vector3(5, 0, 0), GameObject.Find("respawner(Clone)").transform.position);
         Run(2);
         Assert.False(mummy.GetComponent<Collider>().enabled);

@@ -67,6 +67,9 @@ namespace UnityEngine
         public readonly HashSet<string> triggers = new HashSet<string>();
 
         public void SetTrigger(string name) => triggers.Add(name);
+
+        // a copy starts with no trigger set
+        internal override Component Clone() => new Animator { name = name };
     }
 
     public class Material : Object
