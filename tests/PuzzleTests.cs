@@ -298,19 +298,29 @@ public class PuzzleTests : World
         crusher.speed = 2;
         crusher.time = 1;
 
+        AudioSource crusherSound = crusher.GetComponent<AudioSource>();
+
         Run(1);
         Assert.InRange((axe.transform.rotation * Vector3.up).x, -0.1f, 0.1f);
         Assert.True(axe.axeSound.isPlaying);
         AssertNear(new Vector3(0, 2, 0), crusher.transform.position);
-        Assert.True(crusher.GetComponent<AudioSource>().isPlaying);
-        Run(1);
+        Assert.True(crusherSound.isPlaying);
+        // a short clip ends while the crusher waits: it is not started again
+        crusherSound.Stop();
+        Run(0.5f);
+        Assert.False(crusherSound.isPlaying);
+        Run(0.5f);
         Assert.InRange((axe.transform.rotation * Vector3.up).x, 0.8f, 0.87f);
         Run(1);
         Assert.InRange((axe.transform.rotation * Vector3.up).x, -0.1f, 0.1f);
 
         Run(0.5f);
         AssertNear(Vector3.zero, crusher.transform.position);
-        Run(1);
+        Assert.True(crusherSound.isPlaying);
+        crusherSound.Stop();
+        Run(0.25f);
+        Assert.False(crusherSound.isPlaying);
+        Run(0.75f);
         Assert.InRange(crusher.transform.position.y, 0.9f, 1.1f);
     }
 

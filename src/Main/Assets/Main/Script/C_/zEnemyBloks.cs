@@ -44,9 +44,10 @@ public class zEnemyBloks : MonoBehaviour {
        
         if (firstMove)
         {
+            bool moving = transform.position != up;
             transform.position = Vector3.MoveTowards(transform.position, up, speed * Time.deltaTime);
 
-            if (transform.position == up)
+            if (moving && transform.position == up)
             {
                 audioS.Play();
                 StartCoroutine(Wait());
@@ -55,9 +56,10 @@ public class zEnemyBloks : MonoBehaviour {
 
         if (!firstMove)
         {
+            bool moving = transform.position != down;
             transform.position = Vector3.MoveTowards(transform.position, down, speed * Time.deltaTime);
 
-            if (transform.position == down)
+            if (moving && transform.position == down)
             {
                 audioS.Play();
                 StartCoroutine(Wait2());
