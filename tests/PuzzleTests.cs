@@ -293,12 +293,10 @@ public class PuzzleTests : World
         axe.axeSound = Make<AudioSource>("axeSound");
         axe.speed = 60;
         zEnemyBloks crusher = Make<zEnemyBloks>("crusher");
-        crusher.gameObject.AddComponent<AudioSource>();
+        AudioSource crusherSound = crusher.gameObject.AddComponent<AudioSource>();
         crusher.directie = new Vector3(0, 2, 0);
         crusher.speed = 2;
         crusher.time = 1;
-
-        AudioSource crusherSound = crusher.GetComponent<AudioSource>();
 
         Run(1);
         Assert.InRange((axe.transform.rotation * Vector3.up).x, -0.1f, 0.1f);
