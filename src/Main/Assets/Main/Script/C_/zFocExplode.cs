@@ -36,7 +36,7 @@ public class zFocExplode : MonoBehaviour {
     {
         if(hit)
         {
-            focParticle.transform.localScale += new Vector3(0.05f, 0.05f, -0.1f); ;
+            focParticle.transform.localScale += new Vector3(0.05f, 0.05f, -0.1f);
         }
     }
 
